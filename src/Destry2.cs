@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Destry2 : MonoBehaviour {
+
+	GameObject ob;
+	public GameObject myRoot;
+	public Renderer myBody;
+	public int ind;
+	float clearDistance = 30f;
+	void Start () {
+		ob = Instantiate(myRoot, transform.position, Quaternion.identity);
+	}
+	/// <summary>
+	/// When the player is over 30 units away and the body is unseen, the copy is destroyed and ind
+	/// set to 1. When nearer, it respawns.
+	/// </summary>
+	void Update () {
+		if(AIContoller.manager.player != null)
+		{
+			if(Vector3.Distance(myRoot.transform.position, AIContoller.manager.player.transform.position) > clearDistance && myBody.isVisible == false)
+			{
+				Destroy(ob);
+				ind = 1;
+			}
+			if(Vector3.Distance(transform.position, AIContoller.manager.player.transform.position) < clearDistance && myBody.isVisible == false && ind == 1)
+			{
+				ob = Instantiate(myRoot, myRoot.transform.position, Quaternion.identity);
+				ind = 0;
+			}
+		}
+
+	}
+}

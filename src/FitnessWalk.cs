@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class FitnessWalk : MonoBehaviour {
+
+	public GameObject button1;
+	public GameObject button2;
+	public GameObject player;
+	void OnTriggerEnter(Collider col)
+	{
+		if(col.tag == "Player")
+			button1.SetActive(true);
+	}
+	void OnTriggerExit(Collider col)
+	{
+		button1.SetActive(false);
+	}
+	void Start () {
+		button1.SetActive(false);
+		button2.SetActive(false);
+	}
+	void Update () {
+		
+	}
+	public void walk()
+	{
+		player.GetComponent<Animator>().SetBool("Walk", true);
+		// Places the player at the walk spot facing -180 degrees.
+		player.transform.position = new Vector3(-5.383f, 0.2616f, 35);
+		player.transform.rotation = Quaternion.Euler(0, -180, 0);
+		// The stop button replaces the start button.
+		button2.SetActive(true);
+		button1.SetActive(false);
+	}
+	public void stop()
+	{
+		// Only the stop button is hidden here; the start button returns on the next trigger entry.
+		player.GetComponent<Animator>().SetBool("Walk", false);
+		button2.SetActive(false);
+	}
+}

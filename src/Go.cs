@@ -1,0 +1,50 @@
+using UnityEngine;
+using System;
+using GoogleMobileAds.Api;
+
+public class Go : MonoBehaviour {
+    private InterstitialAd interstitial;
+	void Start () {
+        RequestInterstitial();
+	}
+    public void GoTo(string scene)
+    {
+        // A Unity Ads ad is tried only when the AdMob interstitial has not loaded.
+        if (this.interstitial.IsLoaded())
+        {
+            interstitial.Show();
+        }
+        else if (UnityEngine.Advertisements.Advertisement.IsReady())
+        {
+            UnityEngine.Advertisements.Advertisement.Show();
+        }
+        // The interstitial is destroyed and the named scene loads at once, whether or not an ad
+        // showed.
+        interstitial.Destroy();
+        Application.LoadLevel(scene);
+    }
+    private void RequestInterstitial()
+    {
+        string adUnitId = "INSERT_INTERSTITIAL_AD_UNIT_ID_HERE";
+
+        this.interstitial = new InterstitialAd(adUnitId);
+        this.interstitial.OnAdClosed += HandleOnAdClosed;
+        this.requestNewInterstitial();
+    }
+    public void requestNewInterstitial()
+    {
+        AdRequest request = new AdRequest.Builder()
+            .AddTestDevice(AdRequest.TestDeviceSimulator)
+            .AddTestDevice("")
+            .Build();
+
+        this.interstitial.LoadAd(request);
+    }
+    /// <summary>
+    /// An interstitial shows once per load, so each close starts a new request.
+    /// </summary>
+    public void HandleOnAdClosed(object sender, System.EventArgs args)
+    {
+        this.requestNewInterstitial();
+    }
+}
