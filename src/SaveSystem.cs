@@ -167,7 +167,7 @@ public class SaveSystem : MonoBehaviour {
                 pos.y = data.y;
                 pos.z = data.z;
             }
-            // The level field is read here but never assigned back from data.l.
+            level=data.l;
             rot=data.r;
             saved=true;
         }
