@@ -12,7 +12,8 @@ public class FitnessBox : MonoBehaviour {
 	}
 	void OnTriggerExit(Collider col)
 	{
-		button1.SetActive(false);
+		if(col.tag == "Player")
+			button1.SetActive(false);
 	}
 	void Start () {
 		button1.SetActive(false);

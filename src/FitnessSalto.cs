@@ -14,7 +14,8 @@ public class FitnessSalto : MonoBehaviour {
 	}
 	void OnTriggerExit(Collider col)
 	{
-		button1.SetActive(false);
+		if(col.tag == "Player")
+			button1.SetActive(false);
 	}
 	void Start () {
 		button1.SetActive(false);

@@ -4,6 +4,7 @@ using GoogleMobileAds.Api;
 
 public class Go : MonoBehaviour {
     private InterstitialAd interstitial;
+    private bool destroyOnClose; // set when the ad shows as the scene is left
 	void Start () {
         RequestInterstitial();
 	}
@@ -13,14 +14,15 @@ public class Go : MonoBehaviour {
         if (this.interstitial.IsLoaded())
         {
             interstitial.Show();
+            destroyOnClose = true;
         }
         else if (UnityEngine.Advertisements.Advertisement.IsReady())
         {
             UnityEngine.Advertisements.Advertisement.Show();
         }
-        // The interstitial is destroyed and the named scene loads at once, whether or not an ad
-        // showed.
-        interstitial.Destroy();
+        // The named scene loads at once; a shown interstitial is destroyed only once it closes.
+        if (!destroyOnClose)
+            interstitial.Destroy();
         Application.LoadLevel(scene);
     }
     private void RequestInterstitial()
@@ -41,10 +43,14 @@ public class Go : MonoBehaviour {
         this.interstitial.LoadAd(request);
     }
     /// <summary>
-    /// An interstitial shows once per load, so each close starts a new request.
+    /// An interstitial shows once per load, so each close starts a new request, unless the scene
+    /// was left.
     /// </summary>
     public void HandleOnAdClosed(object sender, System.EventArgs args)
     {
-        this.requestNewInterstitial();
+        if (destroyOnClose)
+            interstitial.Destroy();
+        else
+            this.requestNewInterstitial();
     }
 }

@@ -6,6 +6,7 @@ public class LoadCity : MonoBehaviour {
 	public GameObject tuft; // Игрок
 	public string scene;
     private InterstitialAd interstitial;
+    private bool destroyOnClose; // set when the ad shows as the scene is left
     void Start () {
         RequestInterstitial();
 	}
@@ -28,7 +29,10 @@ public class LoadCity : MonoBehaviour {
     }
     public void HandleOnAdClosed(object sender, System.EventArgs args)
     {
-        this.requestNewInterstitial();
+        if (destroyOnClose)
+            interstitial.Destroy();
+        else
+            this.requestNewInterstitial();
     }
     void OnTriggerEnter(Collider col){
         // Only the assigned player object triggers the load.
@@ -43,9 +47,12 @@ public class LoadCity : MonoBehaviour {
             else  if (this.interstitial.IsLoaded())
             {
                 interstitial.Show();
+                destroyOnClose = true;
             }
-            // The level loads at once whether or not an ad showed; the interstitial is not
-            // destroyed first.
+            // The level loads at once whether or not an ad showed; a shown interstitial is
+            // destroyed once it closes, any other now.
+            if (!destroyOnClose)
+                interstitial.Destroy();
             Application.LoadLevel(scene);
         }
     }

@@ -6,6 +6,7 @@ public class LoadHomeScene : MonoBehaviour {
 	public GameObject tuft; // Игрок
 	public string level; // название уровня
     private InterstitialAd interstitial;
+    private bool destroyOnClose; // set when the ad shows as the scene is left
     void Start() {
         RequestInterstitial();
     }
@@ -28,7 +29,10 @@ public class LoadHomeScene : MonoBehaviour {
     }
     public void HandleOnAdClosed(object sender, System.EventArgs args)
     {
-        this.requestNewInterstitial();
+        if (destroyOnClose)
+            interstitial.Destroy();
+        else
+            this.requestNewInterstitial();
     }
     void OnTriggerEnter(Collider col){
         if(col.gameObject == tuft)
@@ -42,6 +46,7 @@ public class LoadHomeScene : MonoBehaviour {
             else  if (this.interstitial.IsLoaded())
             {
                 interstitial.Show();
+                destroyOnClose = true;
             }
             // The level name, player position and Y rotation are stored and the saved flag is set,
             // all before the scene changes.
@@ -50,6 +55,9 @@ public class LoadHomeScene : MonoBehaviour {
             // Only yaw is kept; pitch and roll are dropped.
             SaveSystem.instance.setRot(tuft.transform.rotation.eulerAngles.y);
             SaveSystem.instance.setSaved(true);
+            // A shown interstitial is destroyed once it closes, any other before leaving.
+            if (!destroyOnClose)
+                interstitial.Destroy();
             Application.LoadLevel(level);
         }
     }

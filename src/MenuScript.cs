@@ -4,6 +4,7 @@ using GoogleMobileAds.Api;
 
 public class MenuScript : MonoBehaviour {
     private InterstitialAd interstitial;
+    private bool destroyOnClose; // set when the ad shows as the scene is left
 	
 	bool isProcessing = false;
 
@@ -17,9 +18,11 @@ public class MenuScript : MonoBehaviour {
         if (this.interstitial.IsLoaded())
         {
             interstitial.Show();
+            destroyOnClose = true;
         }
-        // The ad is destroyed and the first scene loads at once, whether or not an ad showed.
-        interstitial.Destroy();
+        // The first scene loads at once; a shown ad is destroyed only once it closes.
+        if (!destroyOnClose)
+            interstitial.Destroy();
         Application.LoadLevel("ToHome1");
     }
     private void RequestInterstitial()
@@ -40,11 +43,15 @@ public class MenuScript : MonoBehaviour {
         this.interstitial.LoadAd(request);
     }
     /// <summary>
-    /// An interstitial shows once per load, so each close starts a new request.
+    /// An interstitial shows once per load, so each close starts a new request, unless the scene
+    /// was left.
     /// </summary>
     public void HandleOnAdClosed(object sender, System.EventArgs args)
     {
-        this.requestNewInterstitial();
+        if (destroyOnClose)
+            interstitial.Destroy();
+        else
+            this.requestNewInterstitial();
     }
     /// <summary>
     /// These buttons open store pages for the studio's other games.

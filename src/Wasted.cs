@@ -87,6 +87,7 @@ public class Wasted : MonoBehaviour
         if (interstitial.IsLoaded())
         {
             interstitial.Show();
+            destroyOnClose = true;
         }
         else
         {
@@ -98,7 +99,9 @@ public class Wasted : MonoBehaviour
         // timeScale is restored before loading, since the loss screen left it at 0.
         Time.timeScale = 1;
         Application.LoadLevel("ToHome1");
-        interstitial.Destroy();
+        // A shown interstitial is destroyed once it closes.
+        if (!destroyOnClose)
+            interstitial.Destroy();
         // Clearing saved makes the next scene start without the stored position.
         SaveSystem.instance.setSaved(false);
     }
@@ -108,6 +111,7 @@ public class Wasted : MonoBehaviour
         if (interstitial.IsLoaded())
         {
             interstitial.Show();
+            destroyOnClose = true;
         }
         else
         {
@@ -118,12 +122,14 @@ public class Wasted : MonoBehaviour
         }
         Time.timeScale = 1;
         Application.LoadLevel("ToMenu");
-        interstitial.Destroy();
+        if (!destroyOnClose)
+            interstitial.Destroy();
         SaveSystem.instance.setSaved(false);
     }
 
     //Admod
     InterstitialAd interstitial;
+    bool destroyOnClose; // set when NewGame or Menu shows the ad as the scene is left
     private void RequestInterstitial()
     {
         string adUnitId = "YOUR_AD_UNIT_ID";
@@ -145,11 +151,22 @@ public class Wasted : MonoBehaviour
     }
 
     /// <summary>
-    /// A new interstitial is requested after each close so one is ready for the next show.
+    /// A new interstitial is requested after each close so one is ready for the next show, unless
+    /// the scene was left.
     /// </summary>
     public void HandleOnAdClosed(object sender, System.EventArgs args)
     {
-        requestNewInterstitial();
+        if (destroyOnClose)
+            interstitial.Destroy();
+        else
+            requestNewInterstitial();
+    }
+
+    // A reload of the scene makes a new interstitial, so this one is released here unless it shows.
+    void OnDestroy()
+    {
+        if (!destroyOnClose)
+            interstitial.Destroy();
     }
 
 }

@@ -1,6 +1,7 @@
 // Stand-ins for the two ad services, which can't be had here: AdMob (GoogleMobileAds.Api) and
 // Unity Ads (UnityEngine.Advertisements). An ad that shows is printed and kept in Engine.log; an
-// AdMob interstitial counts as seen and closed at once. The host may set Advertisement.ready.
+// AdMob interstitial stays on screen until the next frame, and destroying it sooner cuts it short.
+// The host may set Advertisement.ready.
 using System;
 using UnityEngine;
 
@@ -49,12 +50,18 @@ namespace GoogleMobileAds.Api
 		{
 			Engine.Report("AdMob banner at " + position + ": " + adUnitId);
 		}
+
+		public void Destroy()
+		{
+			Engine.Report("AdMob banner removed: " + adUnitId);
+		}
 	}
 
 	public class InterstitialAd
 	{
 		readonly string adUnitId;
 		bool loaded;
+		bool shown;
 
 		public event EventHandler<EventArgs> OnAdClosed;
 
@@ -77,13 +84,24 @@ namespace GoogleMobileAds.Api
 		{
 			Engine.Report("AdMob interstitial shown: " + adUnitId);
 			loaded = false;
+			shown = true;
+			Engine.overlays.Add(Close);
+		}
+
+		void Close()
+		{
+			if (!shown)
+				return;
+			shown = false;
 			if (OnAdClosed != null)
 				OnAdClosed(this, EventArgs.Empty);
 		}
 
 		public void Destroy()
 		{
-			loaded = false;
+			if (shown)
+				Engine.Report("AdMob interstitial cut short: " + adUnitId);
+			loaded = shown = false;
 		}
 	}
 }

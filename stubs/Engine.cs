@@ -16,14 +16,22 @@ namespace UnityEngine
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		public static readonly List<string> log = new List<string>();
 		internal static readonly List<Routine> routines = new List<Routine>();
+		/// <summary>What closes when the player dismisses a native overlay (a shown ad).</summary>
+		internal static readonly List<Action> overlays = new List<Action>();
 		static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
 
 		/// <summary>
-		/// One frame of the given length: Start before a behaviour's first Update, then Update and
-		/// OnGUI, then the coroutines and timed destroys that are due.
+		/// One frame of the given length: the game was paused under any overlay, which the player
+		/// has now closed; then Start before a behaviour's first Update, then Update and OnGUI, then
+		/// the coroutines and timed destroys that are due.
 		/// </summary>
 		public static void Frame(float seconds)
 		{
+			foreach (Action close in overlays.ToArray())
+			{
+				overlays.Remove(close);
+				close();
+			}
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour b in Behaviours(false))
@@ -55,6 +63,7 @@ namespace UnityEngine
 			objects.Clear();
 			log.Clear();
 			routines.Clear();
+			overlays.Clear();
 			destroys.Clear();
 			Time.time = 0;
 			Time.timeScale = 1;
@@ -130,6 +139,9 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
+			if (obj is GameObject o && o.alive)
+				foreach (Component c in o.components.ToArray())
+					Engine.Call(c, "OnDestroy", null);
 			obj.alive = false;
 			Engine.objects.Remove(obj as GameObject);
 		}

@@ -54,7 +54,9 @@ public class MenuAndAdTests : SceneTest
 		ads.AddComponent<Interstitial>();
 		Frames(1);
 		ads.SendMessage("ShowAd");
+		Frames(1);
 		ads.SendMessage("ShowAd");
+		Frames(1);
 		ads.SendMessage("Destroy");
 		ads.SendMessage("ShowAd");
 		Assert.Equal(2, Engine.log.Count(line => line == "AdMob interstitial shown: INSERT_CITY_INTERSTITIAL_AD_UNIT_ID_HERE"));

@@ -189,6 +189,7 @@ public class SceneScriptTests : SceneTest
 			Assert.False(save.isSaved());
 		}
 		Assert.Equal(new[] { "ToHome1", "ToMenu" }, Engine.log.FindAll(line => line.StartsWith("Level")).ConvertAll(line => line.Substring(14)));
+		Assert.False(Logged("cut short"));
 	}
 
 	static Wasted LossScreen()
