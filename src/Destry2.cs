@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class Destry2 : MonoBehaviour {
 
-	GameObject ob;
+	GameObject copy;
 	public GameObject myRoot;
 	public Renderer myBody;
 	public int ind;
 	float clearDistance = 30f;
 	void Start () {
-		ob = Instantiate(myRoot, transform.position, Quaternion.identity);
+		copy = Instantiate(myRoot, transform.position, Quaternion.identity);
 	}
 	/// <summary>
 	/// When the player is over 30 units away and the body is unseen, the copy is destroyed and ind
@@ -19,12 +19,12 @@ public class Destry2 : MonoBehaviour {
 		{
 			if(Vector3.Distance(myRoot.transform.position, AIContoller.manager.player.transform.position) > clearDistance && myBody.isVisible == false)
 			{
-				Destroy(ob);
+				Destroy(copy);
 				ind = 1;
 			}
 			if(Vector3.Distance(transform.position, AIContoller.manager.player.transform.position) < clearDistance && myBody.isVisible == false && ind == 1)
 			{
-				ob = Instantiate(myRoot, myRoot.transform.position, Quaternion.identity);
+				copy = Instantiate(myRoot, myRoot.transform.position, Quaternion.identity);
 				ind = 0;
 			}
 		}
