@@ -107,12 +107,12 @@ public class MenuScript : MonoBehaviour {
 	}
 	public void ShareTo()
 	{
-		StartCoroutine(ShareScreenshot());
+		StartCoroutine(ShareLink());
 	}
 	/// <summary>
 	/// Shares a text message with the store link through an Android intent.
 	/// </summary>
-	public System.Collections.IEnumerator ShareScreenshot()
+	public System.Collections.IEnumerator ShareLink()
 	{
 	    isProcessing = true;
  
