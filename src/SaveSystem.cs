@@ -91,9 +91,9 @@ public class SaveSystem : MonoBehaviour {
         return pos;
     }
 
-    public void setRot(float p)
+    public void setRot(float yaw)
     {
-        rot = p;
+        rot = yaw;
 
     }
     public float getRot()
@@ -110,9 +110,9 @@ public class SaveSystem : MonoBehaviour {
 
         return level;
     }
-    public void setSaved(bool l)
+    public void setSaved(bool value)
     {
-        saved = l;
+        saved = value;
     }
     public bool isSaved()
     {
