@@ -58,7 +58,7 @@ public class TimeDown : MonoBehaviour
         GUI.color = Color.green;
         GUI.skin.font = Font;
         GUI.skin.box.fontSize = 90;
-       GUI.Box(new Rect(230, 10, 270, 120), "" + timer.ToString("0"));
+       GUI.Box(new Rect(230, 10, 270, 120), timer.ToString("0"));
         // The second box is drawn over the first, in red once under 10 seconds and in green
         // otherwise.
         if (timer < 10)
@@ -70,7 +70,7 @@ public class TimeDown : MonoBehaviour
         GUI.skin.font = Font;
         GUI.skin.box.fontSize = 90;
         
-        GUI.Box(new Rect(230, 10, 270, 120), "" + timer.ToString("0"));
+        GUI.Box(new Rect(230, 10, 270, 120), timer.ToString("0"));
     }
 
 }
