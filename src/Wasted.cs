@@ -99,9 +99,6 @@ public class Wasted : MonoBehaviour
         // timeScale is restored before loading, since the loss screen left it at 0.
         Time.timeScale = 1;
         Application.LoadLevel("ToHome1");
-        // A shown interstitial is destroyed once it closes.
-        if (!destroyOnClose)
-            interstitial.Destroy();
         // Clearing saved makes the next scene start without the stored position.
         SaveSystem.instance.setSaved(false);
     }
@@ -122,8 +119,6 @@ public class Wasted : MonoBehaviour
         }
         Time.timeScale = 1;
         Application.LoadLevel("ToMenu");
-        if (!destroyOnClose)
-            interstitial.Destroy();
         SaveSystem.instance.setSaved(false);
     }
 
@@ -162,7 +157,8 @@ public class Wasted : MonoBehaviour
             requestNewInterstitial();
     }
 
-    // A reload of the scene makes a new interstitial, so this one is released here unless it shows.
+    // Leaving or reloading the scene releases the interstitial here, unless it shows; then it goes
+    // once it closes.
     void OnDestroy()
     {
         if (!destroyOnClose)
